@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Xna.Framework;
-using DradeVik.Addict.Maps.MapDisplay;
 
 namespace DradeVik.Addict
 {
