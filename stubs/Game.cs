@@ -88,8 +88,6 @@ namespace Microsoft.Xna.Framework
         internal void BeginRun()
         {
             _Window = new Form();
-            _Window.FormBorderStyle = FormBorderStyle.FixedSingle;
-            _Window.MaximizeBox = false;
             _Window.KeyDown += delegate(object sender, KeyEventArgs e) { Keyboard.SetKey((Input.Keys)e.KeyCode, true); };
             _Window.KeyUp += delegate(object sender, KeyEventArgs e) { Keyboard.SetKey((Input.Keys)e.KeyCode, false); };
             _Window.FormClosed += delegate(object sender, FormClosedEventArgs e) { _Exiting = true; };

@@ -98,7 +98,6 @@ namespace DradeVik.Addict.Tests
         {
             using (Play play = Play.Run())
             {
-                play.FaintGuards();
                 int left, top;
                 Keys key = play.FloorBeside(out left, out top);
                 play.Press(key);
@@ -159,11 +158,7 @@ namespace DradeVik.Addict.Tests
         {
             using (Play play = Play.Run())
             {
-                play.FaintGuards();
-                int left, top;
-                Keys key = play.FloorBeside(out left, out top);
-                play.Stairs.Left = left;
-                play.Stairs.Top = top;
+                Keys key = play.StairsBeside();
                 play.Press(key);
                 Assert.Equal(2, play.Game.FloorCount);
                 Assert.Equal(1 + 10, play.Game.Time);
@@ -192,7 +187,6 @@ namespace DradeVik.Addict.Tests
         {
             using (Play play = Play.Run())
             {
-                play.FaintGuards();
                 int left, top;
                 Keys key = play.FloorBeside(out left, out top);
                 play.Game.Time = 99999;

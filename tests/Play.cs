@@ -117,11 +117,13 @@ namespace DradeVik.Addict.Tests
         }
 
         /// <summary>
-        /// The arrow key toward a floor tile beside the player, and that tile. Rooms are at least
-        /// three tiles wide inside, so one of the two sides is always floor.
+        /// Takes every guard out of play and finds the arrow key toward a floor tile beside the
+        /// player, and that tile. Rooms are at least four tiles wide inside, so one of the two
+        /// sides is always floor.
         /// </summary>
         public Keys FloorBeside(out int left, out int top)
         {
+            FaintGuards();
             top = Player.Top.Value;
             left = Player.Left.Value + 1;
             if (Floor.Tiles[left, top].TileState == Tile.TileStateList.Floor) return Keys.Right;
@@ -136,7 +138,6 @@ namespace DradeVik.Addict.Tests
         /// </summary>
         public Keys GuardBeside(int hitPoints, out Guard guard)
         {
-            FaintGuards();
             int left, top;
             Keys key = FloorBeside(out left, out top);
             guard = Game.Guards[0];
@@ -144,6 +145,18 @@ namespace DradeVik.Addict.Tests
             guard.Top = top;
             guard.RoomIndex = PlayerRoom;
             guard.HitPoints = hitPoints;
+            return key;
+        }
+
+        /// <summary>
+        /// Puts the stairs on the floor beside the player; returns the key that steps onto them.
+        /// </summary>
+        public Keys StairsBeside()
+        {
+            int left, top;
+            Keys key = FloorBeside(out left, out top);
+            Stairs.Left = left;
+            Stairs.Top = top;
             return key;
         }
 

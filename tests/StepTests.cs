@@ -58,11 +58,7 @@ namespace DradeVik.Addict.Tests
         {
             using (Play play = Play.Run())
             {
-                play.FaintGuards();
-                int left, top;
-                Keys key = play.FloorBeside(out left, out top);
-                play.Stairs.Left = left;
-                play.Stairs.Top = top;
+                Keys key = play.StairsBeside();
                 play.Game.FloorCount = 99;
                 play.Press(key);
                 Assert.Equal(Addict.GameModeList.GameOver, play.Game.GameMode);
