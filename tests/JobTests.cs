@@ -162,7 +162,7 @@ namespace DradeVik.Addict.Tests
                 play.Press(key);
                 Assert.Equal(2, play.Game.FloorCount);
                 Assert.Equal(1 + 10, play.Game.Time);
-                Assert.True(JobTests.RoomOf(play.Floor, play.PlayerRoom).Visited);
+                Assert.True(RoomOf(play.Floor, play.PlayerRoom).Visited);
                 Assert.True(play.Game.Guards.All(g => g.HitPoints >= 9 + 2));
             }
         }
