@@ -8,8 +8,8 @@ namespace DradeVik.Addict
     public class Guard : GameComponent
     {
         /// <summary>
-        /// Shared by every guard; each Start reloads it from disk and replaces the texture the
-        /// other guards draw with.
+        /// Shared by every guard; each Start disposes it, reloads it from disk and replaces the
+        /// texture the other guards draw with.
         /// </summary>
         private static Texture2D GuardTexture;
 
@@ -32,6 +32,7 @@ namespace DradeVik.Addict
             // Assumes the first game component is the GraphicsComponent; any other type there
             // makes this cast throw.
             GraphicsDevice graphicsDevice = ((GraphicsComponent)this.Game.GameComponents[0]).GraphicsDevice;
+            if (GuardTexture != null) GuardTexture.Dispose();
             GuardTexture = Texture2D.FromFile(graphicsDevice, @"image\guard.bmp");
         }
 

@@ -118,8 +118,9 @@ namespace DradeVik.Addict
             if (valleft != 0)
             {
                 // Corner is a row strictly between the two rooms' rows. For example, starttop 2
-                // and endTop 8 pass bounds 3 and 7.
-                Corner = Randomize.Number(starttop + 1, endTop - 1);
+                // and endTop 8 pass bounds 3 and 7. Ends fewer than two rows apart keep it on
+                // their own rows: starttop 5 and endTop 5 give 5.
+                Corner = Randomize.Number(Math.Min(starttop + 1, endTop), Math.Max(starttop, endTop - 1));
             }
         }
 
@@ -157,8 +158,9 @@ namespace DradeVik.Addict
             if (valTop != 0)
             {
                 // Corner is a column strictly between the two rooms' columns, so the bend never
-                // falls inside either room's column.
-                Corner = Randomize.Number(startleft + 1, endLeft - 1);
+                // falls inside either room's column. Ends fewer than two columns apart keep it on
+                // their own columns.
+                Corner = Randomize.Number(Math.Min(startleft + 1, endLeft), Math.Max(startleft, endLeft - 1));
             }
         }
         #endregion Public Methods

@@ -279,11 +279,11 @@ namespace DradeVik.Addict
             // 横幅を決める
             int width = 5;
             // Number includes both ends, so width is 5 to 11. The retry can end because MakeRoom
-            // has already checked that width 5 fits under column 40.
+            // has already checked that width 5 fits under column 40 and limit_right.
             do
             {
                 width = Randomize.Number(5, 11);
-            } while (offset_left + width >= 40);
+            } while (offset_left + width >= 40 || offset_left + width > limit_right);
 
             // 横の開始位置を決める
             int left = offset_left;
@@ -296,11 +296,11 @@ namespace DradeVik.Addict
             // 縦幅を決める
             int height = 4;
             // Height is 4 to 7. Height 4 always fits, because MakeRoom checked offset_top + 4
-            // against 27.
+            // against 27 and limit_bottom.
             do
             {
                 height = Randomize.Number(4, 7);
-            } while (offset_top + height >= 27);
+            } while (offset_top + height >= 27 || offset_top + height > limit_bottom);
 
             // 縦の開始位置を決める
             int top = offset_top;

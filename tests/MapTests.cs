@@ -76,9 +76,14 @@ namespace DradeVik.Addict.Tests
         }
 
         [Fact]
-        public void MakeRoomRejectsBandsTooSmallForARoom()
+        public void MakeRoomStaysInItsBandAndRejectsBandsTooSmallForARoom()
         {
             Room room = new Room();
+            for (int n = 0; n < 50; n++)
+            {
+                room.MakeRoom(0, 0, 5, 6);
+                Assert.True(room.Left >= 0 && room.Right <= 6 && room.Top >= 0 && room.Bottom <= 5);
+            }
             room.MakeRoom(22, 0, 27, 11);
             Assert.Equal(26, room.Bottom);
             room.MakeRoom(23, 0, 27, 11);
@@ -104,6 +109,10 @@ namespace DradeVik.Addict.Tests
                 passage.MakeHorizontalPassage(6, 2, 3, 9);
                 Assert.Equal(Passage.PassageStateList.HorizontalUp, passage.PassageState);
                 Assert.InRange(passage.Corner.Value, 3, 8);
+                passage.MakeVerticalPassage(5, 5, 5, 2);
+                Assert.Equal(5, passage.Corner);
+                passage.MakeHorizontalPassage(6, 4, 3, 4);
+                Assert.Equal(4, passage.Corner);
             }
             passage.MakeVerticalPassage(2, 2, 8, 5);
             Assert.Equal(Passage.PassageStateList.VerticalRight, passage.PassageState);

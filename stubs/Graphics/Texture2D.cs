@@ -1,5 +1,6 @@
 // Stand-in for the XNA Framework's Texture2D: an image loaded with System.Drawing. Only the
 // members that the game calls.
+using System;
 using System.Drawing;
 using System.IO;
 
@@ -8,7 +9,7 @@ namespace Microsoft.Xna.Framework.Graphics
     /// <summary>
     /// An image to draw with a SpriteBatch.
     /// </summary>
-    public class Texture2D
+    public class Texture2D : IDisposable
     {
         private Bitmap _Bitmap;
 
@@ -29,6 +30,14 @@ namespace Microsoft.Xna.Framework.Graphics
         public static Texture2D FromFile(GraphicsDevice graphicsDevice, string filename)
         {
             return new Texture2D(new Bitmap(filename.Replace('\\', Path.DirectorySeparatorChar)));
+        }
+
+        /// <summary>
+        /// Releases the image.
+        /// </summary>
+        public void Dispose()
+        {
+            _Bitmap.Dispose();
         }
     }
 }
