@@ -253,8 +253,7 @@ namespace DradeVik.Addict
         /// </summary>
         private void Update_GameMain()
         {
-            float ElapsedTime = (float)this.ElapsedTime.TotalSeconds;
-            UpdateTime += ElapsedTime;
+            UpdateTime += (float)this.ElapsedTime.TotalSeconds;
             // At most one step runs per 0.0581 s, about 17 per second. The accumulator is zeroed
             // rather than reduced, so leftover time is dropped.
             if (UpdateTime > 0.0581f && player.Exists)
@@ -502,33 +501,31 @@ namespace DradeVik.Addict
                                     #endregion
                                 }
                                 #region ランダム
-                                int x = 0, y = 0;
+                                int moveTop = 0, moveLeft = 0;
                                 switch (Randomize.Number(0, 3))
                                 {
                                     case 0:
-                                        x = -1;
-                                        y = 0;
+                                        moveTop = -1;
+                                        moveLeft = 0;
                                         break;
                                     case 1:
-                                        x = 1;
-                                        y = 0;
+                                        moveTop = 1;
+                                        moveLeft = 0;
                                         break;
                                     case 2:
-                                        x = 0;
-                                        y = -1;
+                                        moveTop = 0;
+                                        moveLeft = -1;
                                         break;
                                     case 3:
-                                        x = 0;
-                                        y = 1;
+                                        moveTop = 0;
+                                        moveLeft = 1;
                                         break;
                                 }
-                                // Here x offsets Top and y offsets Left, so case 0 moves the guard
-                                // up one row and case 2 moves it one column left.
-                                switch (floor.Tiles[g.Left.Value + y, g.Top.Value + x].TileState)
+                                switch (floor.Tiles[g.Left.Value + moveLeft, g.Top.Value + moveTop].TileState)
                                 {
                                     case Tile.TileStateList.Floor:
-                                        g.Left += y;
-                                        g.Top += x;
+                                        g.Left += moveLeft;
+                                        g.Top += moveTop;
                                         break;
                                     default:
                                         break;
