@@ -621,8 +621,8 @@ namespace DradeVik.Addict
                         // Rooms form a 3 by 3 grid numbered row by row, the same index FloorStart
                         // builds as Rndy * 3 + Rndx. Index 5 gives x 2, y 1.
                         int index = floor.Tiles[player.Left.Value, player.Top.Value].Index.Value;
-                        int x = index % 3;
-                        int y = index / 3;
+                        int x = index % Rule.PLACEMENT_ROOM_COLS;
+                        int y = index / Rule.PLACEMENT_ROOM_COLS;
                         if (floor.Rooms[x, y].Visited == false)
                         {
                             floor.VisitedRoom(x, y);
@@ -667,7 +667,7 @@ namespace DradeVik.Addict
             // The player starts inside the room, one tile in from each wall.
             player.Left = Randomize.Number(floor.Rooms[Rndx, Rndy].Left.Value + 1, floor.Rooms[Rndx, Rndy].Right.Value - 1);
             player.Top = Randomize.Number(floor.Rooms[Rndx, Rndy].Top.Value + 1, floor.Rooms[Rndx, Rndy].Bottom.Value - 1);
-            int index = Rndy * 3 + Rndx;
+            int index = Rndy * Rule.PLACEMENT_ROOM_COLS + Rndx;
             do
             {
                 Rndx = Randomize.Number(0, 2);
@@ -679,7 +679,7 @@ namespace DradeVik.Addict
                 // player's tile. If they share the start room they are visible at once.
                 stairs.Left = Randomize.Number(floor.Rooms[Rndx, Rndy].Left.Value + 2, floor.Rooms[Rndx, Rndy].Right.Value - 2);
                 stairs.Top = Randomize.Number(floor.Rooms[Rndx, Rndy].Top.Value + 2, floor.Rooms[Rndx, Rndy].Bottom.Value - 2);
-                stairs.RoomIndex = Rndy * 3 + Rndx;
+                stairs.RoomIndex = Rndy * Rule.PLACEMENT_ROOM_COLS + Rndx;
                 if (index == stairs.RoomIndex)
                 {
                     stairs.Visited = true;
@@ -703,7 +703,7 @@ namespace DradeVik.Addict
                     g.Left = Randomize.Number(floor.Rooms[Rndx, Rndy].Left.Value + 1, floor.Rooms[Rndx, Rndy].Right.Value - 1);
                     g.Top = Randomize.Number(floor.Rooms[Rndx, Rndy].Top.Value + 1, floor.Rooms[Rndx, Rndy].Bottom.Value - 1);
                 } while (g.Left == player.Left && g.Top == player.Top);
-                g.RoomIndex = Rndy * 3 + Rndx;
+                g.RoomIndex = Rndy * Rule.PLACEMENT_ROOM_COLS + Rndx;
                 // Every guard, including those fainted on the previous floor, is revived here. Hit
                 // points grow with depth: on floor 3 a roll of 9 gives 12.
                 g.HitPoints = Randomize.Number(9, 15)+FloorCount;

@@ -22,8 +22,8 @@ namespace DradeVik.Addict {
         /// Draw skips the floor while this is false.
         /// </summary>
         private bool _Exists;
-        private Room[,] _Rooms = new Room[3, 3];
-        private Tile[,] _Tiles = new Tile[40, 27];
+        private Room[,] _Rooms = new Room[Rule.PLACEMENT_ROOM_COLS, Rule.PLACEMENT_ROOM_ROWS];
+        private Tile[,] _Tiles = new Tile[Rule.MAX_FLOOR_COLS, Rule.MAX_FLOOR_ROWS];
         private List<Passage> _Passages = new List<Passage>();
 
         public Floor() {
@@ -52,8 +52,8 @@ namespace DradeVik.Addict {
                 sprite.Begin(SpriteBlendMode.Additive);
                 // Tiles are 16 pixels square and the grid starts 24 pixels down, so tile [3, 2] is
                 // drawn at (48, 56).
-                for (int i = 0; i < 27; i++) {
-                    for(int j = 0; j < 40; j++) {
+                for (int i = 0; i < Rule.MAX_FLOOR_ROWS; i++) {
+                    for(int j = 0; j < Rule.MAX_FLOOR_COLS; j++) {
                         // Only visited tiles are drawn, and a tile state with no case here draws
                         // nothing.
                         if (!Tiles[j, i].Visited) {
@@ -61,19 +61,19 @@ namespace DradeVik.Addict {
                         }
                         switch (Tiles[j, i].TileState) {
                             case Tile.TileStateList.VerticalWall:
-                                sprite.Draw(VerticalWallTexture, new Vector2(j * 16, i * 16 + 24), null, Color.White, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
+                                sprite.Draw(VerticalWallTexture, new Vector2(j * 16, i * 16 + Rule.FLOOR_TOP), null, Color.White, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
                                 break;
                             case Tile.TileStateList.HorizontalWall:
-                                sprite.Draw(HorizontalWallTexture, new Vector2(j * 16, i * 16 + 24), null, Color.White, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
+                                sprite.Draw(HorizontalWallTexture, new Vector2(j * 16, i * 16 + Rule.FLOOR_TOP), null, Color.White, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
                                 break;
                             case Tile.TileStateList.Door:
-                                sprite.Draw(DoorTexture, new Vector2(j * 16, i * 16 + 24), null, Color.White, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
+                                sprite.Draw(DoorTexture, new Vector2(j * 16, i * 16 + Rule.FLOOR_TOP), null, Color.White, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
                                 break;
                             case Tile.TileStateList.Floor:
-                                sprite.Draw(FloorTexture, new Vector2(j * 16, i * 16 + 24), null, Color.White, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
+                                sprite.Draw(FloorTexture, new Vector2(j * 16, i * 16 + Rule.FLOOR_TOP), null, Color.White, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
                                 break;
                             case Tile.TileStateList.Passage:
-                                sprite.Draw(PassageTexture, new Vector2(j * 16, i * 16 + 24), null, Color.White, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
+                                sprite.Draw(PassageTexture, new Vector2(j * 16, i * 16 + Rule.FLOOR_TOP), null, Color.White, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
                                 break;
                         }
                     }
@@ -110,8 +110,8 @@ namespace DradeVik.Addict {
             // Cleared first and set only at the end, so a floor that fails partway is never drawn.
             _Exists = false;
 
-            for (int i = 0; i < 27; i++) {
-                for(int j = 0; j < 40; j++) {
+            for (int i = 0; i < Rule.MAX_FLOOR_ROWS; i++) {
+                for(int j = 0; j < Rule.MAX_FLOOR_COLS; j++) {
                     Tiles[j, i] = new Tile();
                     Tiles[j, i].InitTile();
                 }
@@ -122,37 +122,37 @@ namespace DradeVik.Addict {
             int? RoomTop = null;
             int? RoomRight = null;
             int? RoomBottom = null;
-            for (int row = 0; row < 3; row++) {
-                for(int col = 0; col < 3; col++) {
+            for (int row = 0; row < Rule.PLACEMENT_ROOM_ROWS; row++) {
+                for(int col = 0; col < Rule.PLACEMENT_ROOM_COLS; col++) {
                     // Room objects are reused across floors, and only missing ones are created.
                     if (Rooms[col, row] == null) Rooms[col, row] = new Room();
                     // Each room gets a band to place itself in. Rows and columns after the first
                     // start 4 tiles past the neighbour's edge, which leaves space for a corridor.
                     if (row == 0) {
                         RoomTop = 0;
-                        RoomBottom = 7;
+                        RoomBottom = Rule.MAX_ROOM_ROWS;
                     } else if (row == 2) {
                         // The last row reaches the bottom edge. When the room above has no Bottom,
                         // the band starts at 4 + 21 = 25.
-                        RoomTop = 4 + (Rooms[col, row - 1].Bottom ?? 7 * (row + 1));
-                        RoomBottom = 27;
+                        RoomTop = Rule.MIN_PASSAGE_ROWS + (Rooms[col, row - 1].Bottom ?? Rule.MAX_ROOM_ROWS * (row + 1));
+                        RoomBottom = Rule.MAX_FLOOR_ROWS;
                     } else {
                         // If the room above ends at Bottom 5, the band runs from Top 9 to Bottom
                         // max(14, 16) = 16, so it is always at least 7 tiles tall.
-                        RoomTop = Rooms[col, row - 1].Bottom + 4;
-                        RoomBottom = 7 * (row + 1) > RoomTop + 7 ? 7 * (row + 1) : RoomTop + 7;
+                        RoomTop = Rooms[col, row - 1].Bottom + Rule.MIN_PASSAGE_ROWS;
+                        RoomBottom = Rule.MAX_ROOM_ROWS * (row + 1) > RoomTop + Rule.MAX_ROOM_ROWS ? Rule.MAX_ROOM_ROWS * (row + 1) : RoomTop + Rule.MAX_ROOM_ROWS;
                     }
                     if (col == 0) {
                         RoomLeft = 0;
-                        RoomRight = 11;
+                        RoomRight = Rule.MAX_ROOM_COLS;
                     } else if (col == 2) {
-                        RoomLeft = 4 + (Rooms[col - 1, row].Right ?? 11 * (col + 1));
-                        RoomRight = 40;
+                        RoomLeft = Rule.MIN_PASSAGE_COLS + (Rooms[col - 1, row].Right ?? Rule.MAX_ROOM_COLS * (col + 1));
+                        RoomRight = Rule.MAX_FLOOR_COLS;
                     } else {
                         // If the room to the left ends at Right 8, the band runs from Left 12 to
                         // Right max(22, 23) = 23.
-                        RoomLeft = Rooms[col - 1, row].Right + 4;
-                        RoomRight = 11 * (col + 1) > RoomLeft + 11 ? 11 * (col + 1) : RoomLeft + 11;
+                        RoomLeft = Rooms[col - 1, row].Right + Rule.MIN_PASSAGE_COLS;
+                        RoomRight = Rule.MAX_ROOM_COLS * (col + 1) > RoomLeft + Rule.MAX_ROOM_COLS ? Rule.MAX_ROOM_COLS * (col + 1) : RoomLeft + Rule.MAX_ROOM_COLS;
                     }
                     Rooms[col, row].MakeRoom(RoomTop.Value, RoomLeft.Value, RoomBottom.Value, RoomRight.Value);
                 }
@@ -186,8 +186,8 @@ namespace DradeVik.Addict {
                         visitPlan.Clear();
                         List<Passage> tempPassages = new List<Passage>();
                         tempPassages.Clear();
-                        c = i % 3;
-                        r = i / 3;
+                        c = i % Rule.PLACEMENT_ROOM_COLS;
+                        r = i / Rule.PLACEMENT_ROOM_COLS;
                         AddPassage(c, r, ref tempPassedRooms, ref visitPlan, ref tempPassages);
                         foreach(int pr in tempPassedRooms) passedRooms.Add(pr);
                         // Only a strictly larger group replaces the kept one, so on a tie the
@@ -207,7 +207,7 @@ namespace DradeVik.Addict {
 
             foreach (Passage p in connectedPassages) Passages.Add(p);
             // SetRooms and VisitedRoom only touch rooms whose Exists is true.
-            foreach (int ur in unusedRooms) Rooms[ur % 3, ur / 3].InitRoom();
+            foreach (int ur in unusedRooms) Rooms[ur % Rule.PLACEMENT_ROOM_COLS, ur / Rule.PLACEMENT_ROOM_COLS].InitRoom();
             SetRooms();
             SetPassages();
             _Exists = true;
@@ -236,7 +236,7 @@ namespace DradeVik.Addict {
         /// visitPlan, and they build the shared corridor from their own right or bottom side.
         /// </summary>
         private void AddPassage(int col, int row, ref List<int> visitedRooms, ref List<int> visitPlan, ref List<Passage> passages) {
-            int currentRoom = row * 3 + col;
+            int currentRoom = row * Rule.PLACEMENT_ROOM_COLS + col;
             
             if (visitedRooms.Contains(currentRoom)) return;
             visitedRooms.Add(currentRoom);
@@ -310,7 +310,7 @@ namespace DradeVik.Addict {
             // just below the room above.
             if ((Rooms[col, row].CheckedDoors & Room.CheckedDoorState.Top) != Room.CheckedDoorState.Top) {
                 if (Rooms[col, row].Top_Door != null && Rooms[col, row - 1].Bottom_Door != null) {
-                    int nextRoom = (row - 1) * 3 + col;
+                    int nextRoom = (row - 1) * Rule.PLACEMENT_ROOM_COLS + col;
                     if (!visitedRooms.Contains(nextRoom) && !visitPlan.Contains(nextRoom)) visitPlan.Add(nextRoom);
                 } else if (Rooms[col, row].Top_Door != null) {
                     Rooms[col, row].CheckedDoors |= Room.CheckedDoorState.Top;
@@ -326,7 +326,7 @@ namespace DradeVik.Addict {
             // Left works like up, with the corridor ending just right of the left neighbour.
             if ((Rooms[col, row].CheckedDoors & Room.CheckedDoorState.Left) != Room.CheckedDoorState.Left) {
                 if (Rooms[col, row].Left_Door != null && Rooms[col - 1, row].Right_Door != null) {
-                    int nextRoom = row * 3 + (col - 1);
+                    int nextRoom = row * Rule.PLACEMENT_ROOM_COLS + (col - 1);
                     if (!visitedRooms.Contains(nextRoom) && !visitPlan.Contains(nextRoom)) visitPlan.Add(nextRoom);
                 } else if (Rooms[col, row].Left_Door != null) {
                     Rooms[col, row].CheckedDoors |= Room.CheckedDoorState.Left;
@@ -342,7 +342,7 @@ namespace DradeVik.Addict {
             // Moves on to the first queued room; that call handles the rest of the queue in turn.
             if (visitPlan.Count > 0) {
                 int nextRoom = visitPlan[0];
-                AddPassage(nextRoom % 3, nextRoom / 3, ref visitedRooms, ref visitPlan, ref passages);
+                AddPassage(nextRoom % Rule.PLACEMENT_ROOM_COLS, nextRoom / Rule.PLACEMENT_ROOM_COLS, ref visitedRooms, ref visitPlan, ref passages);
             }
         }
 
@@ -352,12 +352,12 @@ namespace DradeVik.Addict {
         /// stores the room number on every tile.
         /// </summary>
         private void SetRooms() {
-            for (int row = 0; row < 3; row++) {
-                for (int col = 0; col < 3; col++) {
+            for (int row = 0; row < Rule.PLACEMENT_ROOM_ROWS; row++) {
+                for (int col = 0; col < Rule.PLACEMENT_ROOM_COLS; col++) {
                     if (!Rooms[col, row].Exists) continue;
                     for (int i = Rooms[col, row].Top.Value; i <= Rooms[col, row].Bottom.Value; i++) {
                         for (int j = Rooms[col, row].Left.Value; j <= Rooms[col, row].Right.Value; j++) {
-                            Tiles[j, i].Index = row * 3 + col;
+                            Tiles[j, i].Index = row * Rule.PLACEMENT_ROOM_COLS + col;
                             Tiles[j, i].Visited = false;
                             if (i == Rooms[col, row].Top.Value) Tiles[j, i].TileState = Tile.TileStateList.HorizontalWall;
                             else if (i == Rooms[col, row].Bottom.Value) Tiles[j, i].TileState = Tile.TileStateList.HorizontalWall;

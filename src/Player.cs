@@ -40,7 +40,7 @@ namespace DradeVik.Addict {
                 batch.Begin(SpriteBlendMode.Additive);
                 // Uses the same placement as Floor tiles, so tile [3, 2] lands at (48, 56). The
                 // sprite is tinted gold.
-                batch.Draw(PlayerTexture, new Vector2(Left.Value * 16, Top.Value * 16 + 24), null, Color.Gold, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
+                batch.Draw(PlayerTexture, new Vector2(Left.Value * 16, Top.Value * 16 + Rule.FLOOR_TOP), null, Color.Gold, 0f, new Vector2(0f, 0f), 1f, SpriteEffects.None, 0f);
                 batch.End();
             }
         }

@@ -240,22 +240,22 @@ namespace DradeVik.Addict
             this.InitRoom();
 
             // 生成チェック
-            if (offset_top + 4 >= 27 )
+            if (offset_top + Rule.MIN_ROOM_ROWS >= Rule.MAX_FLOOR_ROWS )
             {
                 // Each check rejects an offset where even the smallest room (5 wide, 4 high) would
                 // not fit below row 27, column 40 or the given limits. For example, offset_top 22
                 // gives 26 and passes, while 23 gives 27 and is rejected.
                 return;
             }
-            if (offset_top + 4 > limit_bottom)
+            if (offset_top + Rule.MIN_ROOM_ROWS > limit_bottom)
             {
                 return;
             }
-            if (offset_left + 5 >= 40)
+            if (offset_left + Rule.MIN_ROOM_COLS >= Rule.MAX_FLOOR_COLS)
             {
                 return;
             }
-            if (offset_left + 5 > limit_right)
+            if (offset_left + Rule.MIN_ROOM_COLS > limit_right)
             {
                 return;
             }
@@ -277,13 +277,13 @@ namespace DradeVik.Addict
         private void AddWall(int offset_top, int offset_left, int limit_bottom, int limit_right)
         {
             // 横幅を決める
-            int width = 5;
+            int width = Rule.MIN_ROOM_COLS;
             // Number includes both ends, so width is 5 to 11. The retry can end because MakeRoom
             // has already checked that width 5 fits under column 40 and limit_right.
             do
             {
-                width = Randomize.Number(5, 11);
-            } while (offset_left + width >= 40 || offset_left + width > limit_right);
+                width = Randomize.Number(Rule.MIN_ROOM_COLS, Rule.MAX_ROOM_COLS);
+            } while (offset_left + width >= Rule.MAX_FLOOR_COLS || offset_left + width > limit_right);
 
             // 横の開始位置を決める
             int left = offset_left;
@@ -291,16 +291,16 @@ namespace DradeVik.Addict
             do
             {
                 left = Randomize.Number(offset_left, limit_right - width);
-            } while (left + width >= 40 || left + width > limit_right);
+            } while (left + width >= Rule.MAX_FLOOR_COLS || left + width > limit_right);
 
             // 縦幅を決める
-            int height = 4;
+            int height = Rule.MIN_ROOM_ROWS;
             // Height is 4 to 7. Height 4 always fits, because MakeRoom checked offset_top + 4
             // against 27 and limit_bottom.
             do
             {
-                height = Randomize.Number(4, 7);
-            } while (offset_top + height >= 27 || offset_top + height > limit_bottom);
+                height = Randomize.Number(Rule.MIN_ROOM_ROWS, Rule.MAX_ROOM_ROWS);
+            } while (offset_top + height >= Rule.MAX_FLOOR_ROWS || offset_top + height > limit_bottom);
 
             // 縦の開始位置を決める
             int top = offset_top;
@@ -308,7 +308,7 @@ namespace DradeVik.Addict
             do
             {
                 top = Randomize.Number(offset_top, limit_bottom - height);
-            } while (top + height >= 27 || top + height > limit_bottom);
+            } while (top + height >= Rule.MAX_FLOOR_ROWS || top + height > limit_bottom);
 
             // 値の保存
             this.Top = top;
@@ -342,7 +342,7 @@ namespace DradeVik.Addict
                     // A side can only get a door when its wall keeps clear of the border (Top
                     // above 4, Bottom below 23, Left above 4, Right below 36). Even then it gets
                     // one only with an 80% chance.
-                    if (Randomize.Judgment(80))
+                    if (Randomize.Judgment(Rule.PROBABILITY_ROOM_DOOR))
                     {
                         // Corner cells are left out: Left 10 and Right 15 allow a door at columns
                         // 11 to 14.
@@ -351,14 +351,14 @@ namespace DradeVik.Addict
                 }
                 if (this.Bottom < 23)
                 {
-                    if (Randomize.Judgment(80))
+                    if (Randomize.Judgment(Rule.PROBABILITY_ROOM_DOOR))
                     {
                         bottom_door = Randomize.Number(this.Left.Value + 1, this.Right.Value - 1);
                     }
                 }
                 if (this.Left > 4)
                 {
-                    if (Randomize.Judgment(80))
+                    if (Randomize.Judgment(Rule.PROBABILITY_ROOM_DOOR))
                     {
                         // Side doors go on rows Top + 1 to Bottom - 1, so they also miss the
                         // corners.
@@ -367,7 +367,7 @@ namespace DradeVik.Addict
                 }
                 if (this.Right < 36)
                 {
-                    if (Randomize.Judgment(80))
+                    if (Randomize.Judgment(Rule.PROBABILITY_ROOM_DOOR))
                     {
                         right_door = Randomize.Number(this.Top.Value + 1, this.Bottom.Value - 1);
                     }

@@ -177,7 +177,7 @@ namespace DradeVik.Addict
                 sb.Begin(SpriteBlendMode.AlphaBlend);
                 // One tile is 16 pixels, and y is moved down a further 24. For example, Left 3 and
                 // Top 2 draw at (48, 56).
-                sb.Draw(this.StairsTexture, new Vector2(this.Left.Value * 16, this.Top.Value * 16 + 16 + 8), null, Color.White, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
+                sb.Draw(this.StairsTexture, new Vector2(this.Left.Value * 16, this.Top.Value * 16 + Rule.FLOOR_TOP), null, Color.White, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
                 sb.End();
             }
 

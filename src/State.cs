@@ -121,7 +121,7 @@ namespace DradeVik.Addict
                 sb.Begin(SpriteBlendMode.AlphaBlend);
 
                 // ステータス
-                sb.Draw(this.StateTexture, new Vector2(0, 464), null, Color.White, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
+                sb.Draw(this.StateTexture, new Vector2(0, Rule.STATE_TOP), null, Color.White, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
 
                 // 階数(二文字想定)
                 this.PutNumber(sb, 24, this.FloorCount.ToString("00").ToCharArray());
@@ -136,17 +136,17 @@ namespace DradeVik.Addict
                 if( this.MindPoints > 65 )
                 {
                     // MindPoints starts at 99, so this image shows first. Values above 65 show it.
-                    sb.Draw(this.ConfusedTexture, new Vector2(326, 464), null, Color.White, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
+                    sb.Draw(this.ConfusedTexture, new Vector2(326, Rule.STATE_TOP), null, Color.White, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
                 }
                 else if (this.MindPoints > 15)
                 {
                     // Values from 16 to 65 show this image.
-                    sb.Draw(this.TerrorTexture, new Vector2(326, 464), null, Color.White, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
+                    sb.Draw(this.TerrorTexture, new Vector2(326, Rule.STATE_TOP), null, Color.White, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
                 }
                 else
                 {
                     // Values of 15 or less show this image, tinted red.
-                    sb.Draw(this.InsaneTexture, new Vector2(326, 464), null, Color.Red, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
+                    sb.Draw(this.InsaneTexture, new Vector2(326, Rule.STATE_TOP), null, Color.Red, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
                 }
 
                 // 気絶
@@ -219,7 +219,7 @@ namespace DradeVik.Addict
                 // Every char must be a digit 0 to 9, so the values drawn must be 0 or more. A
                 // minus sign would make int.Parse throw.
                 moji = int.Parse(t.ToString());
-                SB.Draw(this.NumberTexture[moji], new Vector2(left, 464), null, Color.White, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
+                SB.Draw(this.NumberTexture[moji], new Vector2(left, Rule.STATE_TOP), null, Color.White, 0f, new Vector2(0, 0), 1, SpriteEffects.None, 0);
                 // Each digit is 16 pixels to the right of the one before it.
                 left += 16;
             }
