@@ -280,8 +280,8 @@ namespace DradeVik.Addict {
                 } else if (Rooms[col, row].Right_Door != null) {
                     Rooms[col + 1, row].CheckedDoors |= Room.CheckedDoorState.Left;
                     Passage passage = new Passage();
-                    int randomHeight = Randomize.Number(Rooms[col, row].Top.Value, Rooms[col, row].Bottom.Value);
-                    passage.MakeHorizontalPassage(Rooms[col, row].Right_Door.Value, Rooms[col, row].Right.Value + 1, randomHeight, Rooms[col + 1, row].Left.Value - 1);
+                    int randomTop = Randomize.Number(Rooms[col, row].Top.Value, Rooms[col, row].Bottom.Value);
+                    passage.MakeHorizontalPassage(Rooms[col, row].Right_Door.Value, Rooms[col, row].Right.Value + 1, randomTop, Rooms[col + 1, row].Left.Value - 1);
                     passages.Add(passage);
                 }
             }
@@ -299,8 +299,8 @@ namespace DradeVik.Addict {
                 } else if (Rooms[col, row].Bottom_Door != null) {
                     Rooms[col, row + 1].CheckedDoors |= Room.CheckedDoorState.Top;
                     Passage passage = new Passage();
-                    int randomWidth = Randomize.Number(Rooms[col, row].Left.Value, Rooms[col, row].Right.Value);
-                    passage.MakeVerticalPassage(Rooms[col, row].Bottom.Value + 1, Rooms[col, row].Bottom_Door.Value, Rooms[col, row + 1].Top.Value - 1, randomWidth);
+                    int randomLeft = Randomize.Number(Rooms[col, row].Left.Value, Rooms[col, row].Right.Value);
+                    passage.MakeVerticalPassage(Rooms[col, row].Bottom.Value + 1, Rooms[col, row].Bottom_Door.Value, Rooms[col, row + 1].Top.Value - 1, randomLeft);
                     passages.Add(passage);
                 }
             }
@@ -315,8 +315,8 @@ namespace DradeVik.Addict {
                 } else if (Rooms[col, row].Top_Door != null) {
                     Rooms[col, row].CheckedDoors |= Room.CheckedDoorState.Top;
                     Passage passage = new Passage();
-                    int randomWidth = Randomize.Number(Rooms[col, row].Left.Value, Rooms[col, row].Right.Value);
-                    passage.MakeVerticalPassage(Rooms[col, row - 1].Bottom.Value + 1, randomWidth, Rooms[col, row].Top.Value - 1, Rooms[col, row].Top_Door.Value);
+                    int randomLeft = Randomize.Number(Rooms[col, row].Left.Value, Rooms[col, row].Right.Value);
+                    passage.MakeVerticalPassage(Rooms[col, row - 1].Bottom.Value + 1, randomLeft, Rooms[col, row].Top.Value - 1, Rooms[col, row].Top_Door.Value);
                     passages.Add(passage);
                 } else {
                     Rooms[col, row].CheckedDoors |= Room.CheckedDoorState.Top;
@@ -331,8 +331,8 @@ namespace DradeVik.Addict {
                 } else if (Rooms[col, row].Left_Door != null) {
                     Rooms[col, row].CheckedDoors |= Room.CheckedDoorState.Left;
                     Passage passage = new Passage();
-                    int randomHeight = Randomize.Number(Rooms[col, row].Top.Value, Rooms[col, row].Bottom.Value);
-                    passage.MakeHorizontalPassage(randomHeight, Rooms[col - 1, row].Right.Value + 1, Rooms[col, row].Left_Door.Value, Rooms[col, row].Left.Value - 1);
+                    int randomTop = Randomize.Number(Rooms[col, row].Top.Value, Rooms[col, row].Bottom.Value);
+                    passage.MakeHorizontalPassage(randomTop, Rooms[col - 1, row].Right.Value + 1, Rooms[col, row].Left_Door.Value, Rooms[col, row].Left.Value - 1);
                     passages.Add(passage);
                 } else {
                     Rooms[col, row].CheckedDoors |= Room.CheckedDoorState.Left;
