@@ -116,13 +116,14 @@ namespace DradeVik.Addict.Tests
         }
 
         /// <summary>
-        /// Takes every guard out of play and finds the arrow key toward a floor tile beside the
-        /// player, and that tile. Rooms are at least four tiles wide inside, so one of the two
-        /// sides is always floor.
+        /// Takes every guard and the stairs out of play and finds the arrow key toward a floor tile
+        /// beside the player, and that tile. Rooms are at least four tiles wide inside, so one of
+        /// the two sides is always floor. The stairs go to the grid's corner, where no one stands.
         /// </summary>
         public Keys FloorBeside(out int left, out int top)
         {
             FaintGuards();
+            Stairs.Left = Stairs.Top = 0;
             top = Player.Top.Value;
             left = Player.Left.Value + 1;
             if (Floor.Tiles[left, top].TileState == Tile.TileStateList.Floor) return Keys.Right;
